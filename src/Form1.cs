@@ -12,7 +12,7 @@ namespace WindowsFormsApplication1
         public Form1()
         {
             InitializeComponent();
-            bmpBackground = new Bitmap(@"..\..\포토샵 원본.png");
+            bmpBackground = new Bitmap(@"../../포토샵 원본.png");
         }
 
         private void Form1_Click(object sender, EventArgs e)

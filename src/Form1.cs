@@ -50,10 +50,8 @@ namespace WindowsFormsApplication1
 
         void DrawDateTime(Graphics g)
         {
-            int alpha1 = 255;
-            SolidBrush sbBox1 = new SolidBrush(Color.FromArgb(35, alpha1, alpha1, alpha1));
-            int alpha2 = 255;
-            SolidBrush sbBox2 = new SolidBrush(Color.FromArgb(35, alpha2, alpha2, alpha2));
+            SolidBrush sbBox1 = new SolidBrush(Color.FromArgb(35, 255, 255, 255));
+            SolidBrush sbBox2 = new SolidBrush(Color.FromArgb(35, 255, 255, 255));
 
             SolidBrush sbText1 = new SolidBrush(Color.FromArgb(180, 180, 180));
             SolidBrush sbText2 = new SolidBrush(Color.FromArgb(180, 180, 180));

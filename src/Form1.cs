@@ -67,7 +67,7 @@ namespace WindowsFormsApplication1
             Point starting1 = new Point(360, 40);
             // The hour grid starts 265px to the right, past the day grid's eleven columns (11*23 =
             // 253px).
-            Point starting2 = new Point(starting1.X + 265, 40);
+            Point starting2 = new Point(starting1.X + 265, starting1.Y);
 
             Point add1 = new Point(1, 1);
             Point add2 = new Point(1, 1);

@@ -131,7 +131,7 @@ namespace WindowsFormsApplication1
 
                 if (테스트날짜출력)
                 {
-                    string time = (i).ToString();
+                    string time = i.ToString();
                     Size strSize = SizeFToSize(g.MeasureString(time, font2, int.MaxValue));
                     Point strPoint = new Point(p.X + (size2.Width - strSize.Width) / 2,
                                                p.Y + (size2.Height - strSize.Height) / 2);
